@@ -1,0 +1,9 @@
+namespace TrainNotifierGui
+{
+    public enum AlertLevel
+    {
+        None,
+        Error,
+        Warning
+    }
+}

@@ -1,0 +1,15 @@
+using Ninject.Modules;
+using TrainNotifier;
+
+namespace TrainNotifierGui
+{
+    public class TestInjectionModule : NinjectModule
+    {
+        public override void Load()
+        {
+            Bind<ITrainStatusWatcher>().To<TrainStatusWatcher>();
+            Bind<IDataLoader>().To<TestDataLoader>();
+            Bind<IMessageBuilder>().To<MessageBuilder>();
+        }
+    }
+}
