@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace TrainNotifier
+{
+    public interface IDataExtracter
+    {
+        ServiceResponse ExtractData(Stream input);
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace TrainNotifier
+{
+    public interface IDataLoader
+    {
+        Task<ServiceResponse> LoadData();
+    }
+}

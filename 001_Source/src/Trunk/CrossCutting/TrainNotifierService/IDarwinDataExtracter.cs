@@ -1,0 +1,7 @@
+namespace TrainNotifier
+{
+    public interface IDarwinDataExtracter
+    {
+        ServiceResponse ExtractData(NationalRailDarwin.StationBoard data);
+    }
+}

@@ -1,0 +1,7 @@
+namespace TrainNotifier
+{
+    public interface IProxyNameFinder
+    {
+        string GetProxyName(string originalName);
+    }
+}
