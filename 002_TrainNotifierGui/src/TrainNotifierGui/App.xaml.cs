@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Windows;
 using Ninject;
 using TrainNotifier;
-using Hardcodet.Wpf.TaskbarNotification;
+using H.NotifyIcon;
 using System.IO;
 using System.Windows.Media;
 using System.Reflection;
@@ -61,6 +61,7 @@ namespace TrainNotifierGui
 			AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
             
             TBI = (TaskbarIcon)FindResource("MyNotifyIcon");
+            TBI.ForceCreate(false);
             TBI.ToolTipText = "DummyValueToForceEventsToFire";
             TBI.PreviewTrayToolTipOpen += new RoutedEventHandler(tb_PreviewTrayToolTipOpen);
 
