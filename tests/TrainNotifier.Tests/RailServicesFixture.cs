@@ -15,6 +15,8 @@ namespace TrainNotifier.Tests
     {
         public static readonly Version CurrentVersion = typeof(InjectionModule).Assembly.GetName().Version;
 
+        private static readonly string SettingsFolder = Path.Combine(Path.GetTempPath(), "TrainNotifierTests" + Guid.NewGuid());
+
         private readonly RailServer server;
 
         public RailServicesFixture()
@@ -25,11 +27,10 @@ namespace TrainNotifier.Tests
 
         static RailServicesFixture()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "TrainNotifierTests" + Guid.NewGuid());
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
-            Environment.SetEnvironmentVariable("APPDATA", folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", SettingsFolder);
+            Environment.SetEnvironmentVariable("APPDATA", SettingsFolder);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8642");
-            if (!Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).StartsWith(folder))
+            if (!Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).StartsWith(SettingsFolder))
             {
                 throw new InvalidOperationException("The tests could not move the settings away from the user's own");
             }
@@ -49,6 +50,7 @@ namespace TrainNotifier.Tests
         public void Dispose()
         {
             server.Dispose();
+            Directory.Delete(SettingsFolder, true);
         }
     }
 

@@ -30,7 +30,7 @@ namespace TrainNotifier.Tests
         [InlineData(true)]
         public void The_watcher_from_the_kernel_reports_the_timetabled_trains(bool trialMode)
         {
-            RailServicesFixture.SaveSettings("London Waterloo", "WAT", "Woking", "WOK", s => { s.TrialMode = trialMode; s.DarwinApiKey = "live-key"; });
+            RailServicesFixture.SaveSettings("London Waterloo", "WAT", "Woking", "WOK", s => { s.TrialMode = trialMode; s.DarwinApiKey = trialMode ? null : "live-key"; });
 
             TrainDataEventArgs data = FirstTrainData(new StandardKernel(new InjectionModule()).Get<ITrainStatusWatcher>());
 
