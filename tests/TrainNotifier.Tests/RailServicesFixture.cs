@@ -28,7 +28,6 @@ namespace TrainNotifier.Tests
         static RailServicesFixture()
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", SettingsFolder);
-            Environment.SetEnvironmentVariable("APPDATA", SettingsFolder);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:8642");
             if (!Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData).StartsWith(SettingsFolder))
             {
