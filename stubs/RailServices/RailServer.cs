@@ -180,7 +180,8 @@ namespace RailServices
         {
             Func<string, string> code = name => stationNames.FirstOrDefault(pair => string.Equals(pair.Value, name, StringComparison.OrdinalIgnoreCase)).Key;
             string from = code(fromName), to = code(toName);
-            var trains = from == null || to == null ? new List<List<string>>() : Departures(from, to, 0, 120).Take(10)
+            bool unknown = from == null || to == null;
+            var trains = unknown ? new List<List<string>>() : Departures(from, to, 0, 120).Take(10)
                 .Select(departure => new List<string>
                 {
                     departure.MinutesLate > 0 ? "d" : departure.MinutesLate < 0 ? "c" : "",
@@ -192,8 +193,8 @@ namespace RailServices
                 }).ToList();
             return JsonConvert.SerializeObject(new
             {
-                error = from == null || to == null,
-                errorMsg = from == null || to == null ? "Unknown station" : "",
+                error = unknown,
+                errorMsg = unknown ? "Unknown station" : "",
                 errorField = from == null ? "from" : to == null ? "to" : "",
                 time = DateTime.Now.ToString("HH:mm"),
                 trains,
