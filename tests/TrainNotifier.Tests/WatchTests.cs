@@ -59,7 +59,7 @@ namespace TrainNotifier.Tests
                 s.FastFrequency = 5;
                 s.SlowFrequency = 15;
             });
-            var watcher = new TrainStatusWatcher(new TestDataLoader(), new TestDataLoader(), new SettingsWriter());
+            var watcher = (TrainStatusWatcher)new StandardKernel(new TestInjectionModule()).Get<ITrainStatusWatcher>();
 
             FirstTrainData(watcher);
 

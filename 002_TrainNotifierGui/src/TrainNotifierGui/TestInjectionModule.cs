@@ -8,7 +8,8 @@ namespace TrainNotifierGui
         public override void Load()
         {
             Bind<ITrainStatusWatcher>().To<TrainStatusWatcher>();
-            Bind<IDataLoader>().To<TestDataLoader>();
+            Bind<IDataLoader>().To<TestDataLoader>().Named("Live");
+            Bind<IDataLoader>().To<TestDataLoader>().Named("Trial");
             Bind<IMessageBuilder>().To<MessageBuilder>();
         }
     }
