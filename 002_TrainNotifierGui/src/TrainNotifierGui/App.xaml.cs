@@ -95,16 +95,23 @@ namespace TrainNotifierGui
 
         private async void checkForUpdates()
         {
-            IProxyNameFinder proxyFinder = this.kern.Get<IProxyNameFinder>();
-            string proxyName = proxyFinder.GetProxyName("darwinproxy.example");
-            Uri baseAddress = new Uri("http://" + proxyName);
+            try
+            {
+                IProxyNameFinder proxyFinder = this.kern.Get<IProxyNameFinder>();
+                string proxyName = proxyFinder.GetProxyName("darwinproxy.example");
+                Uri baseAddress = new Uri("http://" + proxyName);
 
-            Uri sam = new Uri(baseAddress, @"NotifierData.svc");
-            NotifierData.NotifierDataClient dc = new NotifierData.NotifierDataClient("BasicHttpBinding_INotifierData", sam.ToString());
+                Uri sam = new Uri(baseAddress, @"NotifierData.svc");
+                NotifierData.NotifierDataClient dc = new NotifierData.NotifierDataClient("BasicHttpBinding_INotifierData", sam.ToString());
             
-            WebRequest.DefaultWebProxy.Credentials = CredentialCache.DefaultNetworkCredentials;
-            NotifierData.AppUpdateResponse r = await dc.CheckForUpdatesAsync(Assembly.GetExecutingAssembly().GetName().Version);
-            this.updateInfo = r;
+                WebRequest.DefaultWebProxy.Credentials = CredentialCache.DefaultNetworkCredentials;
+                NotifierData.AppUpdateResponse r = await dc.CheckForUpdatesAsync(Assembly.GetExecutingAssembly().GetName().Version);
+                this.updateInfo = r;
+            }
+            catch (Exception ex)
+            {
+                logger.WarnException("Problem checking for updates", ex);
+            }
 
         }
 
