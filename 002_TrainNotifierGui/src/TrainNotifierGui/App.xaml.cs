@@ -117,7 +117,7 @@ namespace TrainNotifierGui
 
         void tb_PreviewTrayToolTipOpen(object sender, RoutedEventArgs e)
         {
-            if (DateTime.Now - this.lastBalloonShow > new TimeSpan(0, 0, 5))
+            if (this.watcher != null && DateTime.Now - this.lastBalloonShow > new TimeSpan(0, 0, 5))
             {
                 this.lastBalloonShow = DateTime.Now;
                 var k = new BalloonTip();
@@ -219,7 +219,7 @@ namespace TrainNotifierGui
 
                         }
                         
-                        TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(cc).Stream);
+                        TBI.Dispatcher.Invoke(new Action(() => TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(cc).Stream)));
                     }
                     else
                     {
@@ -274,7 +274,7 @@ namespace TrainNotifierGui
             }
             else
             {
-                TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(new Uri("Icons/Train-Green.ico", UriKind.Relative)).Stream);
+                TBI.Dispatcher.Invoke(new Action(() => TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(new Uri("Icons/Train-Green.ico", UriKind.Relative)).Stream)));
 
                 TBI.Dispatcher.Invoke(new Action(() =>
                 {
