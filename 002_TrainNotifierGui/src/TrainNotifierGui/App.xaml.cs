@@ -274,10 +274,10 @@ namespace TrainNotifierGui
             }
             else
             {
-                TBI.Dispatcher.Invoke(new Action(() => TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(new Uri("Icons/Train-Green.ico", UriKind.Relative)).Stream)));
-
                 TBI.Dispatcher.Invoke(new Action(() =>
                 {
+                    TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(new Uri("Icons/Train-Green.ico", UriKind.Relative)).Stream);
+
                     this.currentTipMessage = newMessage;
                     logger.Info("Setting tool tip message: {0}", this.currentTipMessage);
                 }));
