@@ -101,8 +101,8 @@ namespace TrainNotifierGui
                 string proxyName = proxyFinder.GetProxyName("darwinproxy.example");
                 Uri baseAddress = new Uri("http://" + proxyName);
 
-                Uri sam = new Uri(baseAddress, @"NotifierData.svc");
-                NotifierData.NotifierDataClient dc = new NotifierData.NotifierDataClient("BasicHttpBinding_INotifierData", sam.ToString());
+                Uri webServiceUri = new Uri(baseAddress, @"NotifierData.svc");
+                NotifierData.NotifierDataClient dc = new NotifierData.NotifierDataClient("BasicHttpBinding_INotifierData", webServiceUri.ToString());
             
                 WebRequest.DefaultWebProxy.Credentials = CredentialCache.DefaultNetworkCredentials;
                 NotifierData.AppUpdateResponse r = await dc.CheckForUpdatesAsync(Assembly.GetExecutingAssembly().GetName().Version);
@@ -120,19 +120,19 @@ namespace TrainNotifierGui
             if (this.watcher != null && DateTime.Now - this.lastBalloonShow > new TimeSpan(0, 0, 5))
             {
                 this.lastBalloonShow = DateTime.Now;
-                var k = new BalloonTip();
-                k.ParentApp = this;
-                k.BalloonText = this.currentTipMessage;
-                k.BalloonHeader = this.messageBuilder.BuildHeader();
-                k.LastCheckedMessage = String.Format("last checked at {0:HH\\:mm}, next check at {1:hh\\:mm}", DateTime.Now, this.watcher.NextCheckTime);
+                var balloon = new BalloonTip();
+                balloon.ParentApp = this;
+                balloon.BalloonText = this.currentTipMessage;
+                balloon.BalloonHeader = this.messageBuilder.BuildHeader();
+                balloon.LastCheckedMessage = String.Format("last checked at {0:HH\\:mm}, next check at {1:hh\\:mm}", DateTime.Now, this.watcher.NextCheckTime);
 
                 if (this.updateInfo != null && this.updateInfo.IsUpdateAvailable)
                 {
-                    k.UpdateMessage = this.updateInfo.Message;
-                    k.IsUpdateAvailable = true;
-                    k.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
+                    balloon.UpdateMessage = this.updateInfo.Message;
+                    balloon.IsUpdateAvailable = true;
+                    balloon.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
                 }
-                TBI.ShowCustomBalloon(k, System.Windows.Controls.Primitives.PopupAnimation.Fade, 5000);
+                TBI.ShowCustomBalloon(balloon, System.Windows.Controls.Primitives.PopupAnimation.Fade, 5000);
             }
             e.Handled = true;
         }
@@ -201,25 +201,25 @@ namespace TrainNotifierGui
                 if (lastMessage != newMessage)
                 {
                     SettingsModel settings = sw.ReadSettings();
-                    var aa = DateTime.Now.TimeOfDay;
+                    var currentTime = DateTime.Now.TimeOfDay;
 
-                    if (settings.ChangeNotificationIconColour && aa > settings.StartTimeOfColourChange && aa < settings.EndTimeOfColourChange)                    
+                    if (settings.ChangeNotificationIconColour && currentTime > settings.StartTimeOfColourChange && currentTime < settings.EndTimeOfColourChange)                    
                     {
-                        Uri cc;
+                        Uri iconUri;
                         switch (level)
                         {
                             case AlertLevel.Error:
-                                cc = new Uri("Icons/Train-Red.ico", UriKind.Relative);
+                                iconUri = new Uri("Icons/Train-Red.ico", UriKind.Relative);
                                 break;
                             case AlertLevel.Warning:
-                                cc = new Uri("Icons/Train-Amber.ico", UriKind.Relative);
+                                iconUri = new Uri("Icons/Train-Amber.ico", UriKind.Relative);
                                 break;
                             default:
                                 throw new InvalidOperationException("Unexpected Alert Level");
 
                         }
                         
-                        TBI.Dispatcher.Invoke(new Action(() => TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(cc).Stream)));
+                        TBI.Dispatcher.Invoke(new Action(() => TBI.Icon = new System.Drawing.Icon(Application.GetResourceStream(iconUri).Stream)));
                     }
                     else
                     {
@@ -227,24 +227,24 @@ namespace TrainNotifierGui
                     }
 
 
-                    if (settings.ShowPopUps && aa > settings.StartTimeOfPopUps && aa < settings.EndTimeOfPopUps)
+                    if (settings.ShowPopUps && currentTime > settings.StartTimeOfPopUps && currentTime < settings.EndTimeOfPopUps)
                     {
                          TBI.Dispatcher.Invoke(new Action(() =>
                             {
-                                var k = new BalloonTip();
-                                k.ParentApp = this;
-                                k.BalloonText = newMessage;
+                                var balloon = new BalloonTip();
+                                balloon.ParentApp = this;
+                                balloon.BalloonText = newMessage;
                                 this.currentTipMessage = newMessage;
-                                k.BalloonHeader = this.messageBuilder.BuildHeader();
-                                k.LastCheckedMessage = this.messageBuilder.BuildLastCheckedMessage(DateTime.Now.TimeOfDay, this.watcher.NextCheckTime);
+                                balloon.BalloonHeader = this.messageBuilder.BuildHeader();
+                                balloon.LastCheckedMessage = this.messageBuilder.BuildLastCheckedMessage(DateTime.Now.TimeOfDay, this.watcher.NextCheckTime);
                                 if (this.updateInfo != null && this.updateInfo.IsUpdateAvailable)
                                 {
-                                    k.UpdateMessage = this.updateInfo.Message;
-                                    k.IsUpdateAvailable = true;
-                                    k.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
+                                    balloon.UpdateMessage = this.updateInfo.Message;
+                                    balloon.IsUpdateAvailable = true;
+                                    balloon.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
                                 }
-                                TBI.ShowCustomBalloon(k, System.Windows.Controls.Primitives.PopupAnimation.Slide, 5000);
-                                logger.Info("Showing balloon message: {0}", k.LastCheckedMessage);
+                                TBI.ShowCustomBalloon(balloon, System.Windows.Controls.Primitives.PopupAnimation.Slide, 5000);
+                                logger.Info("Showing balloon message: {0}", balloon.LastCheckedMessage);
                             }));
 
                     }
@@ -256,20 +256,20 @@ namespace TrainNotifierGui
                 
                 TBI.Dispatcher.Invoke(new Action(() =>
                 {
-                    var k = new BalloonTip();
-                    k.ParentApp = this;
-                    k.BalloonText = newMessage;
+                    var balloon = new BalloonTip();
+                    balloon.ParentApp = this;
+                    balloon.BalloonText = newMessage;
                     this.currentTipMessage = newMessage;
-                    k.BalloonHeader = this.messageBuilder.BuildHeader();
-                    k.LastCheckedMessage = this.messageBuilder.BuildLastCheckedMessage(DateTime.Now.TimeOfDay, this.watcher.NextCheckTime);
+                    balloon.BalloonHeader = this.messageBuilder.BuildHeader();
+                    balloon.LastCheckedMessage = this.messageBuilder.BuildLastCheckedMessage(DateTime.Now.TimeOfDay, this.watcher.NextCheckTime);
                     if (this.updateInfo != null && this.updateInfo.IsUpdateAvailable)
                     {
-                        k.UpdateMessage = this.updateInfo.Message;
-                        k.IsUpdateAvailable = true;
-                        k.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
+                        balloon.UpdateMessage = this.updateInfo.Message;
+                        balloon.IsUpdateAvailable = true;
+                        balloon.UpdateUri = new Uri(this.updateInfo.UpdateUrl);
                     }
-                    TBI.TrayToolTip = k;
-                    logger.Info("Setting tool tip message: {0}", k.LastCheckedMessage);
+                    TBI.TrayToolTip = balloon;
+                    logger.Info("Setting tool tip message: {0}", balloon.LastCheckedMessage);
                 }));
             }
             else
