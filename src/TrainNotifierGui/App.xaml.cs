@@ -105,8 +105,7 @@ namespace TrainNotifierGui
                 NotifierData.NotifierDataClient dc = new NotifierData.NotifierDataClient("BasicHttpBinding_INotifierData", webServiceUri.ToString());
             
                 WebRequest.DefaultWebProxy.Credentials = CredentialCache.DefaultNetworkCredentials;
-                NotifierData.AppUpdateResponse r = await dc.CheckForUpdatesAsync(Assembly.GetExecutingAssembly().GetName().Version);
-                this.updateInfo = r;
+                this.updateInfo = await dc.CheckForUpdatesAsync(Assembly.GetExecutingAssembly().GetName().Version);
             }
             catch (Exception ex)
             {

@@ -86,8 +86,7 @@ namespace TrainNotifierGui
             foreach (var station in stations)
             {
                 var pair = station.Split(',');
-                var stat = new Station { Name = pair[0], Code = pair[1] };
-                list.Add(stat);
+                list.Add(new Station { Name = pair[0], Code = pair[1] });
             }
             return list;
         }

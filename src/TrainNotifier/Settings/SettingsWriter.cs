@@ -46,8 +46,7 @@ namespace TrainNotifierGui
             try
             {
                 TextReader reader = new StreamReader(FullFilename);
-                object obj = deserializer.Deserialize(reader);
-                XmlData = (SettingsModel)obj;
+                XmlData = (SettingsModel)deserializer.Deserialize(reader);
                 reader.Close();
             }
             catch (FileNotFoundException)
